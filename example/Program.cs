@@ -7,7 +7,7 @@ using static UnityEngine.Object;
 public static class Program
 {
     public static bool quit;
-    // Prefabs: made before a scene loads, so that none holds them.
+    // Prefabs, held by no scene.
     static readonly GameObject[] levelPieces = { new GameObject("Ravno") { tag = "Podloga" }, new GameObject("Rupa") { tag = "Podloga" } };
 
     static Program()
@@ -28,7 +28,6 @@ public static class Program
 
     public static void Start()
     {
-        GameObject.scene.Clear();
         Time.timeScale = 1;
         SceneManager.LoadScene(0);
     }

@@ -25,6 +25,11 @@ public class MultiLvlSkriptaCoins : MonoBehaviour
     }
     void Awake()
     {
+        if (Singleton != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
         // Without this the counts would be lost when the game scene loads the results scene.
         DontDestroyOnLoad(gameObject);
     }

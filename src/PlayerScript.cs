@@ -118,7 +118,7 @@ public class PlayerScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Novcici = FindObjectOfType<MultiLvlSkriptaCoins>();
+        Novcici = MultiLvlSkriptaCoins.Singleton;
         
     }
 

@@ -11,7 +11,7 @@ public class ispisNovac : MonoBehaviour
     {
         // Reads the persistent counter carried over from the game scene; if none exists, the next
         // line throws.
-        multilvl = FindObjectOfType<MultiLvlSkriptaCoins>();
+        multilvl = MultiLvlSkriptaCoins.Singleton;
         maxNovac.text = "Max coins : " + multilvl.MaxBrNovcica;
         lastGameNovac.text = "Last game coins : " + multilvl.brNovcicaPoslednjaParta;
 

@@ -8,7 +8,7 @@ using static Program;
 
 public class GameTests
 {
-    // A new run, played with the example's words.
+    // A new run.
     static PlayerScript Play(string line = "")
     {
         Start();
@@ -119,8 +119,9 @@ public class GameTests
     {
         Start();
         var counter = MultiLvlSkriptaCoins.Singleton;
-        Assert.NotNull(counter);
         Frame("play");
+        Start();
         Assert.Same(counter, FindObjectOfType<MultiLvlSkriptaCoins>());
+        Assert.Single(GameObject.scene, o => o.name == "Coins");
     }
 }
